@@ -36,7 +36,7 @@ namespace BinaryComparer
         public void EqualFilesWithQuotedPathAreIdentical()
         {
             byte[] data = { 1, 2, 3, 4 };
-            Assert.Equal("Files are identical." + Environment.NewLine, Compare(data, (byte[])data.Clone(), true));
+            Assert.Equal("Files are identical." + Environment.NewLine, Compare(data, data, true));
         }
 
         [Fact]
