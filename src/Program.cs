@@ -13,7 +13,7 @@ namespace BinaryComparer
             for (int i = 0; i < 2; i++)
             {
                 // Surrounding double quotes are stripped from each path before opening.
-                using (BinaryReader br = new BinaryReader(new FileStream(args[i].Replace("\"", ""), FileMode.Open)))
+                using (BinaryReader br = new BinaryReader(new FileStream(args[i].Replace("\"", ""), FileMode.Open, FileAccess.Read)))
                 {
                     try
                     {

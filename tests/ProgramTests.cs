@@ -7,8 +7,25 @@ namespace BinaryComparer
 {
     public class ProgramTests
     {
-        // Writes both files to a temporary folder, runs the program's own Main on them and
-        // returns what it printed.
+        // Runs the program's own Main on the given paths and returns what it printed.
+        static string Run(string[] args)
+        {
+            StringWriter output = new StringWriter();
+            TextWriter original = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Assembly.Load("BinaryComparer").EntryPoint.Invoke(null, new object[] { args });
+            }
+            finally
+            {
+                Console.SetOut(original);
+            }
+            return output.ToString();
+        }
+
+        // Writes both files to a temporary folder, runs the program on them and returns what it
+        // printed.
         static string Compare(byte[] first, byte[] second, bool quoteSecond)
         {
             string dir = Directory.CreateTempSubdirectory().FullName;
@@ -16,20 +33,14 @@ namespace BinaryComparer
             string b = Path.Combine(dir, "b.bin");
             File.WriteAllBytes(a, first);
             File.WriteAllBytes(b, second);
-            StringWriter output = new StringWriter();
-            TextWriter original = Console.Out;
-            Console.SetOut(output);
             try
             {
-                string[] args = { a, quoteSecond ? "\"" + b + "\"" : b };
-                Assembly.Load("BinaryComparer").EntryPoint.Invoke(null, new object[] { args });
+                return Run(new string[] { a, quoteSecond ? "\"" + b + "\"" : b });
             }
             finally
             {
-                Console.SetOut(original);
                 Directory.Delete(dir, true);
             }
-            return output.ToString();
         }
 
         [Fact]
@@ -37,6 +48,11 @@ namespace BinaryComparer
         {
             byte[] data = { 1, 2, 3, 4 };
             Assert.Equal("Files are identical." + Environment.NewLine, Compare(data, data, true));
+
+            // The running executable can't be opened for writing, so this compares only when the
+            // program opens its files for reading.
+            string running = Environment.ProcessPath;
+            Assert.Equal("Files are identical." + Environment.NewLine, Run(new string[] { running, running }));
         }
 
         [Fact]
