@@ -53,7 +53,7 @@ namespace BinaryComparer
                         {
                             // The offset prints as uppercase hex without padding, e.g. offset 26
                             // prints as 1A.
-                            Console.WriteLine("Bytes are different :" + (i.ToString("X")));
+                            Console.WriteLine("Bytes are different :" + i.ToString("X"));
                             error = true;
                         }
                     }
