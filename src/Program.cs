@@ -42,28 +42,24 @@ namespace BinaryComparer
                 Console.WriteLine("Binaries are different sizes!");
                 error = true;
             }
+            int c = Math.Min(Data1.Count, Data2.Count);
+            for (int i = 0; i < c; i++)
             {
+                // Elements are boxed bytes, so they must be unboxed as byte before
+                // comparing.
+                if ((byte)Data1[i] != (byte)Data2[i])
                 {
-                    int c = Math.Min(Data1.Count, Data2.Count);
-                    for (int i = 0; i < c; i++)
-                    {
-                        // Elements are boxed bytes, so they must be unboxed as byte before
-                        // comparing.
-                        if ((byte)Data1[i] != (byte)Data2[i])
-                        {
-                            // The offset prints as uppercase hex without padding, e.g. offset 26
-                            // prints as 1A.
-                            Console.WriteLine("Bytes are different :" + i.ToString("X"));
-                            error = true;
-                        }
-                    }
-
-                    // A size mismatch alone also suppresses this message.
-                    if (!error)
-                    {
-                        Console.WriteLine("Files are identical.");
-                    }
+                    // The offset prints as uppercase hex without padding, e.g. offset 26
+                    // prints as 1A.
+                    Console.WriteLine("Bytes are different :" + i.ToString("X"));
+                    error = true;
                 }
+            }
+
+            // A size mismatch alone also suppresses this message.
+            if (!error)
+            {
+                Console.WriteLine("Files are identical.");
             }
         }
     }
